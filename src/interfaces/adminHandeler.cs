@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace MvcApplication2.Models.interfaces
+{
+    public class adminHandeler : adminInterface
+    {
+        public int login(string u,string p)
+        {
+            // if match then return number else return -1
+            int n = -1;
+            using (var db = new Database1Entities())
+            {
+                admin result = db.admins.FirstOrDefault(x => x.username == u);
+                if(result!=null)
+                {
+                    if(result.password == p)
+                    {
+                        n = result.Id;
+                    }
+                }
+            }
+            return n;
+        }
+
+
+        public void add(admin a)
+        {
+            using (var db = new Database1Entities())
+            {
+                db.admins.Add(a);
+                db.SaveChanges();
+            }
+        }
+
+
+        public void delete(string u)
+        {
+            using (var db = new Database1Entities())
+            {
+                admin res = db.admins.FirstOrDefault(x => x.username == u);
+                if(res!=null)
+                {
+                    db.admins.Remove(res);
+                    db.SaveChanges();
+                }
+            }
+        }
+
+
+        public List<admin> view()
+        {
+            using(var db=new Database1Entities())
+            {
+                var res = db.admins.Select(x => x).ToList();
+                return res;
+            }
+        }
+        public void change(string o,string n,int id)
+        {
+            using(var db=new Database1Entities())
+            {
+                admin  res = db.admins.Find(id);
+                if(res.password==o)
+                {
+                    res.password = n;
+                    db.SaveChanges();
+                }
+            }
+        }
+        public List<tourist> viewUsers()
+        {
+            using(var db=new Database1Entities())
+            {
+                var res = db.tourists.Select(x => x).ToList();
+                return res;
+            }
+        }
+
+        public int active
+        {
+            get
+            {
+                using (var db = new Database1Entities())
+                {
+                    var res = db.tourists.Where(x => x.status == "active").ToList();
+                    return res.Count;
+                }
+            }
+
+            set
+            {
+
+            }
+        }
+
+        public int total
+        {
+            get
+            {
+                using (var db = new Database1Entities())
+                {
+                    var res = db.tourists.Select(x => x).ToList();
+                    return res.Count;
+                }
+
+            }
+
+            set
+            {
+
+            }
+        }
+
+        public int male
+        {
+            get
+            {
+                using(var db=new Database1Entities())
+                {
+                    var res = db.tourists.Where(x => x.gender == "male").ToList();
+                    return res.Count;
+                }
+            }
+
+            set
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace MvcApplication2.Models.interfaces
+{
+    public class tourHandeler : tourInterface
+    {
+        public void add(tourist tt)
+        {
+            using (var db=new Database1Entities())
+            {
+                db.tourists.Add(tt);
+                db.SaveChanges();
+            }
+        }
+
+        public void delete(string u)
+        {
+            using (var db=new Database1Entities())
+            {
+                var res1 = db.tourists.FirstOrDefault(x => x.username == u);
+                if (res1 != null)
+                {
+                    var res = db.bookings.Where(x => x.touristId == res1.Id).ToList();
+                    for(int c=0;c<res.Count;c++)
+                    {
+                        db.bookings.Remove(res[c]);
+                    }
+                    db.tourists.Remove(res1);
+                    db.SaveChanges();
+                }
+            }
+        }
+
+        public int login(string u,string p)
+        {
+            int n = -1;
+            using (var db = new Database1Entities())
+            {
+                tourist result = db.tourists.FirstOrDefault(x => x.username == u);
+                if (result != null)
+                {
+                    if (result.password == p)
+                    {
+                        n = result.Id;
+                        result.status = "active";
+                        db.SaveChanges();
+                    }
+                }
+            }
+            return n;
+        }
+
+        public void cancel(string tn,int id)
+        {
+            using(var db=new Database1Entities())
+            {
+                var res = db.tours.FirstOrDefault(x => x.location == tn);
+                if(res!=null)
+                {
+                    var res2 = db.bookings.Where(x => x.tourId == res.Id && x.touristId == id && DateTime.Compare(DateTime.Now,x.date)<0).ToList();
+                    for(int i=0;i<res2.Count;i++)
+                    {
+                        db.bookings.Remove(res2[i]);
+                    }
+                    db.SaveChanges();
+                }
+            }
+        }
+
+        public void signout(int id)
+        {
+            using(var db=new Database1Entities())
+            {
+                var result = db.tourists.FirstOrDefault(x => x.Id == id);
+                result.status = "inactive";
+               db.SaveChanges();
+            }
+        }
+    }
+}
