@@ -85,12 +85,13 @@ public class AdminTests : FreshDatabase
     public void ViewUsersAndDashboardCounts()
     {
         SignUp("ali");
+        SignUp("omar");
         SignUp("sara", "female");
         tourists.login("sara", "pw");
-        Assert.Equal(new[] { "ali", "sara" }, admins.viewUsers().Select(x => x.username));
+        Assert.Equal(new[] { "ali", "omar", "sara" }, admins.viewUsers().Select(x => x.username));
         Assert.Equal(1, admins.active);
-        Assert.Equal(2, admins.total);
-        Assert.Equal(1, admins.male);
+        Assert.Equal(3, admins.total);
+        Assert.Equal(2, admins.male);
     }
 }
 
