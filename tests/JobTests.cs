@@ -53,6 +53,7 @@ public class AdminTests : FreshDatabase
         admins.add(new admin { username = "root", password = "pw" });
         var a = admins.view().Single();
         Assert.Equal("root", a.username);
+        Assert.NotEqual("pw", a.password);
         Assert.Equal(a.Id, admins.login("root", "pw"));
         Assert.Equal(-1, admins.login("root", "wrong"));
         Assert.Equal(-1, admins.login("nobody", "pw"));
@@ -104,6 +105,7 @@ public class TouristTests : FreshDatabase
         Assert.Equal(-1, tourists.login("ali", "wrong"));
         Assert.Equal(-1, tourists.login("nobody", "pw"));
         Assert.Null(admins.viewUsers().Single().status);
+        Assert.NotEqual("pw", admins.viewUsers().Single().password);
         Assert.Equal(id, tourists.login("ali", "pw"));
         Assert.Equal("active", admins.viewUsers().Single().status);
         tourists.signout(id);

@@ -15,7 +15,7 @@ namespace MvcApplication2.Models.interfaces
                 admin result = db.admins.FirstOrDefault(x => x.username == u);
                 if(result!=null)
                 {
-                    if(result.password == p)
+                    if(Password.Matches(p, result.password))
                     {
                         n = result.Id;
                     }
@@ -29,6 +29,7 @@ namespace MvcApplication2.Models.interfaces
         {
             using (var db = new Database1Entities())
             {
+                a.password = Password.Hash(a.password);
                 db.admins.Add(a);
                 db.SaveChanges();
             }
@@ -62,9 +63,9 @@ namespace MvcApplication2.Models.interfaces
             using(var db=new Database1Entities())
             {
                 admin  res = db.admins.Find(id);
-                if(res.password==o)
+                if(res!=null && Password.Matches(o, res.password))
                 {
-                    res.password = n;
+                    res.password = Password.Hash(n);
                     db.SaveChanges();
                 }
             }

@@ -11,6 +11,7 @@ namespace MvcApplication2.Models.interfaces
         {
             using (var db=new Database1Entities())
             {
+                tt.password = Password.Hash(tt.password);
                 db.tourists.Add(tt);
                 db.SaveChanges();
             }
@@ -42,7 +43,7 @@ namespace MvcApplication2.Models.interfaces
                 tourist result = db.tourists.FirstOrDefault(x => x.username == u);
                 if (result != null)
                 {
-                    if (result.password == p)
+                    if (Password.Matches(p, result.password))
                     {
                         n = result.Id;
                         result.status = "active";
@@ -75,7 +76,8 @@ namespace MvcApplication2.Models.interfaces
             using(var db=new Database1Entities())
             {
                 var result = db.tourists.FirstOrDefault(x => x.Id == id);
-                result.status = "inactive";
+                if (result != null)
+                    result.status = "inactive";
                db.SaveChanges();
             }
         }
