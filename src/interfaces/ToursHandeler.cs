@@ -11,8 +11,7 @@ namespace MvcApplication2.Models.interfaces
         {
             using (var db=new Database1Entities())
             {
-                var res = db.tours.Select(x => x).ToList();
-                return res;
+                return db.tours.ToList();
             }
         }
 

@@ -54,8 +54,7 @@ namespace MvcApplication2.Models.interfaces
         {
             using(var db=new Database1Entities())
             {
-                var res = db.admins.Select(x => x).ToList();
-                return res;
+                return db.admins.ToList();
             }
         }
         public void change(string o,string n,int id)
@@ -74,8 +73,7 @@ namespace MvcApplication2.Models.interfaces
         {
             using(var db=new Database1Entities())
             {
-                var res = db.tourists.Select(x => x).ToList();
-                return res;
+                return db.tourists.ToList();
             }
         }
 
