@@ -83,8 +83,7 @@ namespace MvcApplication2.Models.interfaces
             {
                 using (var db = new Database1Entities())
                 {
-                    var res = db.tourists.Where(x => x.status == "active").ToList();
-                    return res.Count;
+                    return db.tourists.Count(x => x.status == "active");
                 }
             }
 
@@ -100,8 +99,7 @@ namespace MvcApplication2.Models.interfaces
             {
                 using (var db = new Database1Entities())
                 {
-                    var res = db.tourists.Select(x => x).ToList();
-                    return res.Count;
+                    return db.tourists.Count();
                 }
 
             }
@@ -118,8 +116,7 @@ namespace MvcApplication2.Models.interfaces
             {
                 using(var db=new Database1Entities())
                 {
-                    var res = db.tourists.Where(x => x.gender == "male").ToList();
-                    return res.Count;
+                    return db.tourists.Count(x => x.gender == "male");
                 }
             }
 
