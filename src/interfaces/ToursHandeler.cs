@@ -44,10 +44,10 @@ namespace MvcApplication2.Models.interfaces
                 var res = db.tours.FirstOrDefault(x => x.location == tn);
                 if (res != null)
                 {
-                    var res2 = db.bookings.Where(x => x.tourId == res.Id && x.touristId == id && DateTime.Compare(DateTime.Now, x.date) < 0).ToList();
-                    for (int i = 0; i < res2.Count; i++)
+                    var bookings = db.bookings.Where(x => x.tourId == res.Id && x.touristId == id && DateTime.Compare(DateTime.Now, x.date) < 0).ToList();
+                    for (int i = 0; i < bookings.Count; i++)
                     {
-                        db.bookings.Remove(res2[i]);
+                        db.bookings.Remove(bookings[i]);
                     }
                     db.SaveChanges();
                 }

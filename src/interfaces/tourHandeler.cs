@@ -21,15 +21,15 @@ namespace MvcApplication2.Models.interfaces
         {
             using (var db=new Database1Entities())
             {
-                var res1 = db.tourists.FirstOrDefault(x => x.username == u);
-                if (res1 != null)
+                var user = db.tourists.FirstOrDefault(x => x.username == u);
+                if (user != null)
                 {
-                    var res = db.bookings.Where(x => x.touristId == res1.Id).ToList();
-                    for(int c=0;c<res.Count;c++)
+                    var bookings = db.bookings.Where(x => x.touristId == user.Id).ToList();
+                    for(int c=0;c<bookings.Count;c++)
                     {
-                        db.bookings.Remove(res[c]);
+                        db.bookings.Remove(bookings[c]);
                     }
-                    db.tourists.Remove(res1);
+                    db.tourists.Remove(user);
                     db.SaveChanges();
                 }
             }
@@ -61,10 +61,10 @@ namespace MvcApplication2.Models.interfaces
                 var res = db.tours.FirstOrDefault(x => x.location == tn);
                 if(res!=null)
                 {
-                    var res2 = db.bookings.Where(x => x.tourId == res.Id && x.touristId == id && DateTime.Compare(DateTime.Now,x.date)<0).ToList();
-                    for(int i=0;i<res2.Count;i++)
+                    var bookings = db.bookings.Where(x => x.tourId == res.Id && x.touristId == id && DateTime.Compare(DateTime.Now,x.date)<0).ToList();
+                    for(int i=0;i<bookings.Count;i++)
                     {
-                        db.bookings.Remove(res2[i]);
+                        db.bookings.Remove(bookings[i]);
                     }
                     db.SaveChanges();
                 }
